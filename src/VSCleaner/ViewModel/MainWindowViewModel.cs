@@ -116,7 +116,7 @@ namespace VSCleaner.ViewModel
 
             ProgressValue = 10;
             //Iterate to Finds the Bin and OBJ folder first level
-            foreach (string folder in folderList) {
+            foreach (string folder in folderList.Where(Directory.Exists)) {
                 var foldersPath = Directory.GetDirectories(folder);
                 foreach (var folderPath in foldersPath) {
                     string folderName = Path.GetFileName(folderPath).ToLower();
@@ -130,14 +130,19 @@ namespace VSCleaner.ViewModel
             //Iterate to Finds the Files in the respective collection folders
             if (DeleteFolderList.Count > 0) {
                 foreach (var item in DeleteFolderList) {
-                    DeleteFileList.AddRange(Directory.GetFiles(item));
+                    DeleteFileList.AddRange(Directory.GetFiles(item, "*", SearchOption.AllDirectories));
                 }
             }
             ProgressValue = 85;
-            //Delete all files
+            //Delete all files, leaving those in use or protected
+            int leftCount = 0;
             foreach (var file in DeleteFileList) {
                 //Delete the file
-                if (File.Exists(file)) File.Delete(file);
+                try {
+                    if (File.Exists(file)) File.Delete(file);
+                } catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) {
+                    leftCount++;
+                }
             }
 
             ProgressValue = 100;
@@ -145,7 +150,8 @@ namespace VSCleaner.ViewModel
             CleanInProgressVisibility = Visibility.Collapsed;
 
             //Show the message to user
-            System.Windows.MessageBox.Show("VS Folders are cleaned.", "Clean Finished", MessageBoxButton.OK);
+            string message = leftCount == 0 ? "VS Folders are cleaned." : "VS Folders are cleaned, " + leftCount + " files in use or protected were left.";
+            System.Windows.MessageBox.Show(message, "Clean Finished", MessageBoxButton.OK);
         }
 
         /// <summary>
