@@ -5,6 +5,6 @@ namespace VSCleaner {
     /// <summary>
     /// Interaction logic for App.xaml
     /// </summary>
-    public partial class App : System.Windows.Application {
+    public partial class App : Application {
     }
 }

@@ -8,9 +8,9 @@ namespace VSCleaner {
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class MainWindow : System.Windows.Window {
+    public partial class MainWindow : Window {
         
-        private VSCleaner.ViewModel.MainWindowViewModel dataContext;
+        private MainWindowViewModel dataContext;
         
         public MainWindow() {
             this.InitializeComponent();
